@@ -1,0 +1,9 @@
+using Xamarin.Forms;
+
+namespace solteno
+{
+    public interface IAppIntents
+    {
+        bool HandleWebviewUri(string uri);
+    }
+}

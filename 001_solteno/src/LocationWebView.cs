@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace solteno
+{
+    public class LocationWebView: WebView
+    {
+        public LocationWebView()
+        {
+        }
+    }
+}
