@@ -98,10 +98,7 @@ namespace solteno
                                 objclsGlobal.gfnc_UpdateGCM(clsGlobal.gFirebaseInstanceToken);
                             }
 
-                            string pUserID = objclsGlobal.TripleDESEncode(txtUserID.Text.ToUpper() + "@VALIDKEY@", "YOUR_SECRET_KEY");
-                            string pPassword = objclsGlobal.TripleDESEncode(txtPassword.Text.ToUpper() + "@VALIDKEY@", "YOUR_SECRET_KEY");
-
-                            StudentPortalPage page = new StudentPortalPage("http://login.schoolportal.example/DirectLogin.aspx" + "?key1=" + HttpUtility.UrlEncode(pUserID) + "&key2=" + HttpUtility.UrlEncode(pPassword), "");
+                            StudentPortalPage page = new StudentPortalPage(objclsGlobal.GetDirectLoginURL(clsGlobal.g_pStudentLoginURL, txtUserID.Text, txtPassword.Text), "");
                             await Navigation.PushModalAsync(page);
                             return;
                         }
@@ -141,10 +138,7 @@ namespace solteno
                     Preferences.Set("LOGIN_TYPE", "CAMPUS");
 
                     objclsGlobal.SetUserData1Details(txtUserID.Text.ToUpper(), txtPassword.Text);
-                    string pUserID = objclsGlobal.TripleDESEncode(txtUserID.Text.ToUpper() + "@VALIDKEY@", "YOUR_SECRET_KEY");
-                    string pPassword = objclsGlobal.TripleDESEncode(txtPassword.Text.ToUpper() + "@VALIDKEY@", "YOUR_SECRET_KEY");
-
-                    OnlineErpPage page = new OnlineErpPage("http://online.schoolportal.example/DirectLogin.aspx" + "?key1=" + HttpUtility.UrlEncode(pUserID) + "&key2=" + HttpUtility.UrlEncode(pPassword));
+                    OnlineErpPage page = new OnlineErpPage(objclsGlobal.GetDirectLoginURL(clsGlobal.g_pOnlineLoginURL, txtUserID.Text, txtPassword.Text));
                     await Navigation.PushModalAsync(page);
                     return;
                 }

@@ -34,6 +34,8 @@ namespace solteno.Model
 
         public const string g_pWebURL = "http://gallery.schoolportal.example/ManageAPP/APPMenu.aspx?ID=";
         public const string g_pWebURLFooter = "http://gallery.schoolportal.example/ManageAPP/APPFooter.aspx?ID=";
+        public const string g_pStudentLoginURL = "http://login.schoolportal.example/DirectLogin.aspx";
+        public const string g_pOnlineLoginURL = "http://online.schoolportal.example/DirectLogin.aspx";
 
         public const string gNotiTypeStudentDiary = "SCHOOL_DIARY";
         public const string gNotiTypeStudentNotify = "SCHOOL_NOTIFY";
@@ -87,6 +89,14 @@ namespace solteno.Model
                 }
             }
             return intArray;
+        }
+
+        //DirectLogin URL of the portal, with the keys the service encoded
+        public string GetDirectLoginURL(string pURL, string pUserName, string pPassword)
+        {
+            string pUserID = TripleDESEncode(pUserName.ToUpper() + "@VALIDKEY@", "YOUR_SECRET_KEY");
+            string pPWD = TripleDESEncode(pPassword.ToUpper() + "@VALIDKEY@", "YOUR_SECRET_KEY");
+            return pURL + "?key1=" + System.Web.HttpUtility.UrlEncode(pUserID) + "&key2=" + System.Web.HttpUtility.UrlEncode(pPWD);
         }
 
         #region WebService Calls
