@@ -26,10 +26,13 @@ namespace solteno
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            if (IsFirstAppearing && Preferences.Get("REMEMBER", false))
+            if (IsFirstAppearing)
             {
                 IsFirstAppearing = false;
-                RememberedLogin();
+                if (Preferences.Get("REMEMBER", false))
+                {
+                    RememberedLogin();
+                }
             }
         }
 

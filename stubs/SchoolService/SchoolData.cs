@@ -70,10 +70,10 @@ namespace SchoolService
             return command;
         }
 
-        public DataTable Query(string dbName, string sql)
+        public DataTable Query(string dbName, string sql, params (string Name, object Value)[] parameters)
         {
             using var connection = Open(dbName);
-            using var reader = Command(connection, sql).ExecuteReader();
+            using var reader = Command(connection, sql, parameters).ExecuteReader();
             var table = new DataTable("Table");
             for (int i = 0; i < reader.FieldCount; i++)
             {

@@ -151,8 +151,8 @@ namespace SchoolService
             var user = User(userName, "cPassword=$pwd AND cUserType IN ('QR','ERP')", ("$pwd", password));
             if (user == null)
                 return "001";
-            string clientId = SchoolDb(userName).Substring(2);
-            if (SingleValue("prinoria_com_velveria", "SELECT IsOnlineClient FROM ClientMaster WHERE nClientID=" + long.Parse(clientId)) != "1")
+            var client = data.Query("prinoria_com_velveria", "SELECT IsOnlineClient FROM ClientMaster WHERE nClientID=$client", ("$client", SchoolDb(userName).Substring(2)));
+            if (client.Rows.Count == 0 || client.Rows[0][0].ToString() != "1")
                 return "002";
             return user["cUserType"].ToString() == "QR" ? "0000" : "000";
         }
