@@ -79,7 +79,7 @@ namespace Xamarin.Forms.Platform.Android
         // Back goes to the page on top: a modal page closes itself unless it takes the key.
         public override void OnBackPressed()
         {
-            (platform.ModalStack.LastOrDefault() ?? platform.Application.MainPage).SendBackButtonPressed();
+            platform.Top.SendBackButtonPressed();
         }
     }
 
@@ -106,7 +106,7 @@ namespace Xamarin.Forms.Platform.Android
 
         internal void Close() => MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
 
-        Page Top => modalStack.LastOrDefault() ?? Application.MainPage;
+        internal Page Top => modalStack.LastOrDefault() ?? Application.MainPage;
 
         static void Show(Page page, Page hidden)
         {

@@ -1,5 +1,4 @@
 using solteno.Model;
-using Xamarin.Forms;
 using Xunit;
 
 namespace solteno.Tests
@@ -16,20 +15,19 @@ namespace solteno.Tests
 
             Assert.Contains("notification: Diary: Homework", run.Run("push SCHOOL_DIARY|Diary|Homework"));
             Assert.Contains("page: StudentPortalPage", run.Run("open"));
-            Assert.EndsWith("&RetPage=SCHOOL_DIARY", ((UrlWebViewSource)run.Phone.TopPage.FindByName<WebView>("wvPortal").Source).Url);
+            Assert.EndsWith("&RetPage=SCHOOL_DIARY", ScreenTests.Url(run, "wvPortal"));
         }
 
         [Fact]
         public void J10_ATelLinkGoesToThePhone_AnHttpsLinkStays()
         {
             using var run = new AppRun();
-            var menu = run.Phone.TopPage.FindByName<WebView>("wvMenu");
-            string start = ((UrlWebViewSource)menu.Source).Url;
+            string start = ScreenTests.Url(run, "wvMenu");
             Assert.Contains("activity started: dialler (android.intent.action.VIEW tel:123)", run.Run("link tel:123"));
-            Assert.Equal(start, ((UrlWebViewSource)menu.Source).Url);
+            Assert.Equal(start, ScreenTests.Url(run, "wvMenu"));
 
             Assert.DoesNotContain("activity started", run.Run("link https://gallery.schoolportal.example/news"));
-            Assert.Equal("https://gallery.schoolportal.example/news", ((UrlWebViewSource)menu.Source).Url);
+            Assert.Equal("https://gallery.schoolportal.example/news", ScreenTests.Url(run, "wvMenu"));
         }
     }
 }

@@ -16,7 +16,7 @@ namespace solteno.Tests
     {
         static string TopPage(AppRun run) => run.Phone.TopPage.GetType().Name;
         static string Text(AppRun run, string label) => run.Phone.TopPage.FindByName<Label>(label).Text;
-        static string Url(AppRun run, string webView) => ((UrlWebViewSource)run.Phone.TopPage.FindByName<WebView>(webView).Source).Url;
+        internal static string Url(AppRun run, string webView) => ((UrlWebViewSource)run.Phone.TopPage.FindByName<WebView>(webView).Source).Url;
         static string Card(AppRun run, string holder) => run.Global.TripleDESEncode(holder, "YOUR_QR_DECRYPTION_KEY");
 
         [Fact]
