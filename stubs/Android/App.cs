@@ -28,7 +28,7 @@ namespace Android.Content
     }
 
     [Flags]
-    public enum ActivityFlags { ClearTop = 0x04000000, NewTask = 0x10000000, SingleTop = 0x20000000 }
+    public enum ActivityFlags { ClearTop = 0x04000000, NewTask = 0x10000000 }
 
     public class Intent
     {
@@ -96,7 +96,6 @@ namespace Android.App
     public sealed class ActivityAttribute : Attribute
     {
         public string Label { get; set; }
-        public string Icon { get; set; }
         public string Theme { get; set; }
         public bool MainLauncher { get; set; }
         public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
@@ -189,18 +188,17 @@ namespace Android.App
         public override void Send(SendOrPostCallback d, object state) => d(state);
     }
 
-    public enum NotificationImportance { Default = 3, High = 4 }
+    public enum NotificationImportance { Default = 3 }
 
     public class NotificationChannel
     {
         public NotificationChannel(string id, string name, NotificationImportance importance) { Id = id; Name = name; }
         public string Id { get; }
         public string Name { get; }
-        public string Description { get; set; }
     }
 
     [Flags]
-    public enum PendingIntentFlags { OneShot = 0x40000000, UpdateCurrent = 0x08000000, Immutable = 0x04000000 }
+    public enum PendingIntentFlags { UpdateCurrent = 0x08000000, Immutable = 0x04000000 }
 
     public class PendingIntent
     {
