@@ -6,7 +6,6 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
-using Microsoft.Data.Sqlite;
 
 namespace SchoolService
 {
@@ -118,11 +117,8 @@ namespace SchoolService
         {
             if (Kind(userName) == "")
                 return null;
-            using var connection = data.Open(SchoolDb(userName));
             var all = new List<(string, object)>(parameters) { ("$user", userName) };
-            using var reader = data.Command(connection, "SELECT * FROM AppUserMaster WHERE cUserName=$user AND Is_Active=1 AND " + condition, all.ToArray()).ExecuteReader();
-            var table = new DataTable();
-            table.Load(reader);
+            var table = data.Query(SchoolDb(userName), "SELECT * FROM AppUserMaster WHERE cUserName=$user AND Is_Active=1 AND " + condition, all.ToArray());
             return table.Rows.Count == 0 ? null : table.Rows[0];
         }
 

@@ -3,12 +3,8 @@ namespace Syncfusion.Licensing
 {
     public static class SyncfusionLicenseProvider
     {
-        // The key the app registered, kept as it was given.
-        public static string RegisteredKey { get; private set; }
-
         public static void RegisterLicense(string licenseKey)
         {
-            RegisteredKey = licenseKey;
         }
     }
 }
