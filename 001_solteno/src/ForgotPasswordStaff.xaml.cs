@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using solteno.Model;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -20,7 +21,7 @@ namespace solteno
             }
         }
         private string Login_Status = "";
-        private async void IsNetConnected()
+        private async Task IsNetConnected()
         {
             NetworkAccess accessType = Connectivity.NetworkAccess;
             var profiles = Connectivity.ConnectionProfiles;
@@ -81,9 +82,9 @@ namespace solteno
             txtOtp.IsVisible = false;
         }
 
-        private void btnConfirm_Clicked(object sender, EventArgs e)
+        private async void btnConfirm_Clicked(object sender, EventArgs e)
         {
-            IsNetConnected();
+            await IsNetConnected();
             if (!ValidateUI())
             {
                 return;

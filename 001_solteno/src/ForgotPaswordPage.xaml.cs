@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -25,7 +26,7 @@ namespace solteno
 
         }
 
-        async void IsNetConnected()
+        async Task IsNetConnected()
         {
             // Is Wi-Fi or mobile data turned on, with an Internet connection?
             var current = Xamarin.Essentials.Connectivity.NetworkAccess;
@@ -39,16 +40,15 @@ namespace solteno
             }
         }
 
-        void btnConfirm_Clicked(System.Object sender, System.EventArgs e)
+        async void btnConfirm_Clicked(System.Object sender, System.EventArgs e)
         {
 
             objclsLogin = new clsLogin();
 
             if (!string.IsNullOrEmpty(txtUserID.Text) && !string.IsNullOrEmpty(txtPassword.Text))
             {
-                // Fire-and-forget: this async void call returns at its first await, so the server
-                // check below runs before the alert is dismissed and before any exit.
-                IsNetConnected();
+                // Awaited: without internet the alert shows and the app ends before the server check below.
+                await IsNetConnected();
 
                 // The user ID is upper-cased and the mobile number is sent as entered.
                 string strLoginRes = objclsLogin.CheckForgotUserValid(txtUserID.Text.ToUpper(), txtPassword.Text);

@@ -88,7 +88,7 @@ namespace solteno
                         {
                             Preferences.Set("REMEMBER", true);
                             Preferences.Set("USER", txtUserID.Text);
-                            Preferences.Set("PASS", txtPassword.Text);
+                            await SecureStorage.SetAsync("PASS", txtPassword.Text);
                             Preferences.Set("LOGIN_TYPE", "DEFAULT");
 
                             objclsGlobal.SetUserData1Details(astrResult[1].ToUpper(), txtPassword.Text);
@@ -122,7 +122,7 @@ namespace solteno
                 {
                     Preferences.Set("REMEMBER", true);
                     Preferences.Set("USER", txtUserID.Text);
-                    Preferences.Set("PASS", txtPassword.Text);
+                    await SecureStorage.SetAsync("PASS", txtPassword.Text);
                     Preferences.Set("LOGIN_TYPE", "CAMPUS");
 
                     objclsGlobal.SetUserData1Details(txtUserID.Text.ToUpper(), txtPassword.Text);
@@ -134,7 +134,7 @@ namespace solteno
                 {
                     Preferences.Set("REMEMBER", true);
                     Preferences.Set("USER", txtUserID.Text);
-                    Preferences.Set("PASS", txtPassword.Text);
+                    await SecureStorage.SetAsync("PASS", txtPassword.Text);
                     Preferences.Set("LOGIN_TYPE", "CAMPUS");
 
                     objclsGlobal.SetUserData1Details(txtUserID.Text.ToUpper(), txtPassword.Text);

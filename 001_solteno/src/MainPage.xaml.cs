@@ -42,7 +42,7 @@ namespace solteno
         async void RememberedLogin()
         {
             string pUser = Preferences.Get("USER", "");
-            string pPass = Preferences.Get("PASS", "");
+            string pPass = await SecureStorage.GetAsync("PASS") ?? "";
             objclsGlobal = new clsGlobal();
             try
             {

@@ -1,5 +1,6 @@
 using solteno.Model;
 using System;
+using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -26,7 +27,7 @@ namespace solteno
         /// Checks only NetworkAccess; any level other than Internet, including ConstrainedInternet,
         /// shows the alert and then ends the whole process.
         /// </summary>
-        private async void IsNetConnected()
+        private async Task IsNetConnected()
         {
             var current = Xamarin.Essentials.Connectivity.NetworkAccess;
             var profiles = Xamarin.Essentials.Connectivity.ConnectionProfiles;
@@ -62,7 +63,7 @@ namespace solteno
                 return;
             }
 
-            this.IsNetConnected();
+            await this.IsNetConnected();
             objclsLogin = new clsLogin();
             // Boolean.Parse accepts only "True" or "False", ignoring case and surrounding
             // whitespace; any other server reply throws a FormatException here.

@@ -1,5 +1,6 @@
 using solteno.Model;
 using System;
+using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -20,7 +21,7 @@ namespace solteno
             }
             pUserID = pUserName;
         }
-        private async void IsNetConnected()
+        private async Task IsNetConnected()
         {
             var current = Connectivity.NetworkAccess;
             var profiles = Connectivity.ConnectionProfiles;
@@ -51,7 +52,7 @@ namespace solteno
                     return;
                 }
             }
-            IsNetConnected();
+            await IsNetConnected();
             objclsLogin = new clsLogin();
             bool flag = Boolean.Parse(objclsLogin.ChangeForgotPasswordEMP(pUserID, txtPWD.Text.ToString()));
             if (flag)

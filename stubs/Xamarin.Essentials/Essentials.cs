@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 
 namespace Xamarin.Essentials
 {
@@ -47,24 +48,39 @@ namespace Xamarin.Essentials
     {
         static string FilePath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), AppInfo.PackageName + ".preferences");
 
-        static Dictionary<string, string> Load() =>
-            File.Exists(FilePath)
-                ? File.ReadAllLines(FilePath).Where(l => l.Contains('=')).ToDictionary(l => l.Substring(0, l.IndexOf('=')), l => l.Substring(l.IndexOf('=') + 1))
+        internal static Dictionary<string, string> Load(string path) =>
+            File.Exists(path)
+                ? File.ReadAllLines(path).Where(l => l.Contains('=')).ToDictionary(l => l.Substring(0, l.IndexOf('=')), l => l.Substring(l.IndexOf('=') + 1))
                 : new Dictionary<string, string>();
 
-        static void Save(string key, string value)
+        internal static void Save(string path, string key, string value)
         {
-            var values = Load();
+            var values = Load(path);
             values[key] = value;
-            File.WriteAllLines(FilePath, values.Select(v => v.Key + "=" + v.Value));
+            File.WriteAllLines(path, values.Select(v => v.Key + "=" + v.Value));
         }
 
-        public static string Get(string key, string defaultValue) => Load().TryGetValue(key, out var value) ? value : defaultValue;
+        public static string Get(string key, string defaultValue) => Load(FilePath).TryGetValue(key, out var value) ? value : defaultValue;
 
-        public static bool Get(string key, bool defaultValue) => Load().TryGetValue(key, out var value) ? bool.Parse(value) : defaultValue;
+        public static bool Get(string key, bool defaultValue) => Load(FilePath).TryGetValue(key, out var value) ? bool.Parse(value) : defaultValue;
 
-        public static void Set(string key, string value) => Save(key, value);
+        public static void Set(string key, string value) => Save(FilePath, key, value);
 
-        public static void Set(string key, bool value) => Save(key, value.ToString());
+        public static void Set(string key, bool value) => Save(FilePath, key, value.ToString());
+    }
+
+    // Stand-in for the phone's keystore, which keeps these values encrypted and out of the app's files: here a file of
+    // the phone's own storage, beside the app's Documents folder.
+    public static class SecureStorage
+    {
+        static string FilePath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), AppInfo.PackageName + ".keystore");
+
+        public static Task SetAsync(string key, string value)
+        {
+            Preferences.Save(FilePath, key, value);
+            return Task.CompletedTask;
+        }
+
+        public static Task<string> GetAsync(string key) => Task.FromResult(Preferences.Load(FilePath).TryGetValue(key, out var value) ? value : null);
     }
 }

@@ -56,6 +56,7 @@ namespace solteno.Tests
             Assert.Equal("MYS1_1_1001@VALIDKEY@", run.Global.TripleDESDecode(keys["key1"], "YOUR_SECRET_KEY"));
             Assert.Equal("STUDENT123@VALIDKEY@", run.Global.TripleDESDecode(keys["key2"], "YOUR_SECRET_KEY"));
             Assert.Equal("MYS1_1_1001", run.Global.GetUserData1Details(clsGlobal.pUserID));
+            Assert.DoesNotContain(Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments)), file => File.ReadAllText(file).Contains("student123"));
         }
 
         [Fact]

@@ -134,7 +134,8 @@ namespace solteno.Model
             {
                 file_name = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), fName + ".txt");
             }
-            string stringLine = (pU + ";" + pP);
+            string stringLine = (pU + ";");
+            SecureStorage.SetAsync(pUserPWD, pP).Wait();
             using (var streamWriter = new StreamWriter(File.Create(file_name)))
             {
                 streamWriter.WriteLine(stringLine);
@@ -263,7 +264,7 @@ namespace solteno.Model
                             }
                             else if (pOpt == pUserPWD)
                             {
-                                pUID = strOutput[1];
+                                pUID = SecureStorage.GetAsync(pUserPWD).Result ?? "";
                             }
                         }
                     }
