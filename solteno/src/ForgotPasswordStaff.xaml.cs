@@ -24,7 +24,6 @@ namespace solteno
         private async Task IsNetConnected()
         {
             NetworkAccess accessType = Connectivity.NetworkAccess;
-            var profiles = Connectivity.ConnectionProfiles;
             if (accessType != NetworkAccess.Internet)
             {
                 await DisplayAlert("No Internet Connection", "Make sure that Wi-Fi or mobile data is turned On, then try again.", "OK");
@@ -111,14 +110,13 @@ namespace solteno
                 {
                     if (txtOtp.IsVisible == true)
                     {
-                        string[] Array = new string[3];
-                        Array = Login_Status.Split(new char[] { '@' });
+                        string[] Array = Login_Status.Split(new char[] { '@' });
                         string user_ID = "";
                         string standard_ID = "";
                         objclsLogin = new clsLogin();
                         objclsGlobal = new clsGlobal();
-                        user_ID = objclsGlobal.TripleDESDecode(Array[1].ToString(), "<TRIPLE_DES_KEY>");
-                        standard_ID = objclsGlobal.TripleDESDecode(Array[2].ToString(), "<TRIPLE_DES_KEY>");
+                        user_ID = objclsGlobal.TripleDESDecode(Array[1], "<TRIPLE_DES_KEY>");
+                        standard_ID = objclsGlobal.TripleDESDecode(Array[2], "<TRIPLE_DES_KEY>");
                         if (user_ID != "" && standard_ID != "")
                         {
 

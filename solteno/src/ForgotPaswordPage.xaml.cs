@@ -30,7 +30,6 @@ namespace solteno
         {
             // Is Wi-Fi or mobile data turned on, with an Internet connection?
             var current = Xamarin.Essentials.Connectivity.NetworkAccess;
-            var profiles = Xamarin.Essentials.Connectivity.ConnectionProfiles;
 
             if (current != Xamarin.Essentials.NetworkAccess.Internet)
             {

@@ -30,7 +30,6 @@ namespace solteno
         bool IsNetConnected()
         {
             var c = Xamarin.Essentials.Connectivity.NetworkAccess;
-            var p = Xamarin.Essentials.Connectivity.ConnectionProfiles;
             if (c != NetworkAccess.Internet)
                 return false;
             else

@@ -62,7 +62,6 @@ namespace solteno
         bool IsNetConnected()
         {
             var current = Xamarin.Essentials.Connectivity.NetworkAccess;
-            var profiles = Xamarin.Essentials.Connectivity.ConnectionProfiles;
             if (current == NetworkAccess.Internet)
             {
                 return true;
@@ -165,8 +164,7 @@ namespace solteno
                 if (!objclsGlobal.CheckRowCount(SQL, "My" + InfoArr[0]))
                 {
                     SQL = "SELECT nStudentInSessionID FROM GetStudentFullName WHERE nCampusID=" + InfoArr[1] + " AND cSession='" + pSession + "' AND nClassID=" + pClassID + " AND cIsCanceled=0 AND IsTcGiven=0";
-                    System.Data.DataTable DT = new System.Data.DataTable();
-                    DT = objclsGlobal.GetDataTable(SQL, "My" + InfoArr[0]);
+                    System.Data.DataTable DT = objclsGlobal.GetDataTable(SQL, "My" + InfoArr[0]);
                     if (DT.Rows.Count > 0)
                     {
                         for (int i = 0; i < DT.Rows.Count; i++)
@@ -190,7 +188,7 @@ namespace solteno
             }
             catch (Exception ex)
             {
-                objclsGlobal.ExecuteQuery("INSERT INTO [ErrorLog]([ErrorModule],[Message],[SchoolID],[ErrorDate]) VALUES ('QR_Insert_UpdateStudentAttendance','" + ex.Message.ToString().Replace("'", "") + "-" + SQL.Replace("'","") + "'," + InfoArr[0] + ",GETDATE())", "velveriaerp_com_velveria");
+                objclsGlobal.ExecuteQuery("INSERT INTO [ErrorLog]([ErrorModule],[Message],[SchoolID],[ErrorDate]) VALUES ('QR_Insert_UpdateStudentAttendance','" + ex.Message.Replace("'", "") + "-" + SQL.Replace("'","") + "'," + InfoArr[0] + ",GETDATE())", "velveriaerp_com_velveria");
                 return false;
             }
         }
@@ -220,8 +218,7 @@ namespace solteno
                 if (!objclsGlobal.CheckRowCount(SQL, "My" + InfoArr[0]))
                 {
                     SQL = "SELECT nEmployeeID FROM View_HREmpRegDetail WHERE nDepartmentID=" + pDepartmentID + " AND ISNULL(IsCurrentEmployee,0)=1 AND nCampusID=" + InfoArr[1];
-                    System.Data.DataTable DT = new System.Data.DataTable();
-                    DT = objclsGlobal.GetDataTable(SQL, "My" + InfoArr[0]);
+                    System.Data.DataTable DT = objclsGlobal.GetDataTable(SQL, "My" + InfoArr[0]);
                     if (DT.Rows.Count > 0)
                     {
                         for (int i = 0; i < DT.Rows.Count; i++)
@@ -245,7 +242,7 @@ namespace solteno
             }
             catch (Exception ex)
             {
-                objclsGlobal.ExecuteQuery("INSERT INTO [ErrorLog]([ErrorModule],[Message],[SchoolID],[ErrorDate]) VALUES ('QR_Insert_UpdateEmployeeAttendance','" + ex.Message.ToString().Replace("'", "") + "-" + SQL.Replace("'", "") + "'," + InfoArr[0] + ",GETDATE())", "velveriaerp_com_velveria");
+                objclsGlobal.ExecuteQuery("INSERT INTO [ErrorLog]([ErrorModule],[Message],[SchoolID],[ErrorDate]) VALUES ('QR_Insert_UpdateEmployeeAttendance','" + ex.Message.Replace("'", "") + "-" + SQL.Replace("'", "") + "'," + InfoArr[0] + ",GETDATE())", "velveriaerp_com_velveria");
                 return false;
             }
         }

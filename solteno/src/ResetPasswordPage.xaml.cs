@@ -30,7 +30,6 @@ namespace solteno
         private async Task IsNetConnected()
         {
             var current = Xamarin.Essentials.Connectivity.NetworkAccess;
-            var profiles = Xamarin.Essentials.Connectivity.ConnectionProfiles;
             if (current != NetworkAccess.Internet)
             {
                 await DisplayAlert("No Internet Connection", "Make sure that Wi-Fi or mobile data is turned On, then try again.", "OK");

@@ -24,7 +24,6 @@ namespace solteno
         private async Task IsNetConnected()
         {
             var current = Connectivity.NetworkAccess;
-            var profiles = Connectivity.ConnectionProfiles;
             if (current != NetworkAccess.Internet)
             {
                 await DisplayAlert("No Internet Connection", "Make sure that Wi-Fi or mobile data is turned On, then try again.", "OK");
@@ -54,8 +53,7 @@ namespace solteno
             }
             await IsNetConnected();
             objclsLogin = new clsLogin();
-            bool flag = Boolean.Parse(objclsLogin.ChangeForgotPasswordEMP(pUserID, txtPWD.Text.ToString()));
-            if (flag)
+            if (Boolean.Parse(objclsLogin.ChangeForgotPasswordEMP(pUserID, txtPWD.Text)))
             {
                 await DisplayAlert("Success", "Password changed successfully.", "OK");
                 LoginPage objlgn = new LoginPage();

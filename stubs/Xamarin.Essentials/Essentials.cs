@@ -10,8 +10,6 @@ namespace Xamarin.Essentials
 {
     public enum NetworkAccess { Unknown = 0, None = 1, Local = 2, ConstrainedInternet = 3, Internet = 4 }
 
-    public enum ConnectionProfile { Unknown = 0, Bluetooth = 1, Cellular = 2, Ethernet = 3, WiFi = 4 }
-
     public static class Platform
     {
         public static void Init(Android.App.Activity activity, Android.OS.Bundle bundle)
@@ -33,9 +31,6 @@ namespace Xamarin.Essentials
     {
         // The phone's network: a run or a test switches it off and on.
         public static NetworkAccess NetworkAccess { get; set; } = NetworkAccess.Internet;
-
-        public static IEnumerable<ConnectionProfile> ConnectionProfiles =>
-            NetworkAccess == NetworkAccess.None ? new ConnectionProfile[0] : new[] { ConnectionProfile.WiFi };
     }
 
     public static class DeviceDisplay
