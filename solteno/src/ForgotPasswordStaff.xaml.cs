@@ -110,20 +110,20 @@ namespace solteno
                 {
                     if (txtOtp.IsVisible == true)
                     {
-                        string[] Array = Login_Status.Split(new char[] { '@' });
-                        string user_ID = "";
-                        string standard_ID = "";
+                        string[] astrResult = Login_Status.Split(new char[] { '@' });
+                        string rel_ID = "";
+                        string user_Name = "";
                         objclsLogin = new clsLogin();
                         objclsGlobal = new clsGlobal();
-                        user_ID = objclsGlobal.TripleDESDecode(Array[1], "<TRIPLE_DES_KEY>");
-                        standard_ID = objclsGlobal.TripleDESDecode(Array[2], "<TRIPLE_DES_KEY>");
-                        if (user_ID != "" && standard_ID != "")
+                        rel_ID = objclsGlobal.TripleDESDecode(astrResult[1], "<TRIPLE_DES_KEY>");
+                        user_Name = objclsGlobal.TripleDESDecode(astrResult[2], "<TRIPLE_DES_KEY>");
+                        if (rel_ID != "" && user_Name != "")
                         {
 
-                            string login_status = objclsLogin.IsForgotValidUser2StepVerification(user_ID, standard_ID, txtOtp.Text);
+                            string login_status = objclsLogin.IsForgotValidUser2StepVerification(rel_ID, user_Name, txtOtp.Text);
                             if (login_status == "Login_Success")
                             {
-                                ResetPasswordStaff RPP = new ResetPasswordStaff(standard_ID);
+                                ResetPasswordStaff RPP = new ResetPasswordStaff(user_Name);
                                 Navigation.PushModalAsync(RPP);
                             }
                             else if (login_status == "Login_OTP_Timeout")

@@ -88,11 +88,11 @@ namespace solteno
                             Preferences.Set("REMEMBER", true);
                             Preferences.Set("USER", txtUserID.Text);
                             await SecureStorage.SetAsync("PASS", txtPassword.Text);
-                            Preferences.Set("LOGIN_TYPE", "DEFAULT");
+                            Preferences.Set("LOGIN_TYPE", clsGlobal.gLoginTypeDefault);
 
                             objclsGlobal.SetUserData1Details(astrResult[1].ToUpper(), txtPassword.Text);
 
-                            if (objclsGlobal.GetUserData1Details("UID") != "" && clsGlobal.gFirebaseInstanceToken != "")
+                            if (objclsGlobal.GetUserData1Details(clsGlobal.pUserID) != "" && clsGlobal.gFirebaseInstanceToken != "")
                             {
                                 objclsGlobal.gfnc_UpdateGCM(clsGlobal.gFirebaseInstanceToken);
                             }
@@ -115,33 +115,33 @@ namespace solteno
                 }
 
                 //Campus including Online 
-                string strtResultCampus = objclsLogin.CheckCampusUserValid(txtUserID.Text, txtPassword.Text);
+                string strResultCampus = objclsLogin.CheckCampusUserValid(txtUserID.Text, txtPassword.Text);
 
-                if (strtResultCampus == "0000")
+                if (strResultCampus == "0000")
                 {
                     Preferences.Set("REMEMBER", true);
                     Preferences.Set("USER", txtUserID.Text);
                     await SecureStorage.SetAsync("PASS", txtPassword.Text);
-                    Preferences.Set("LOGIN_TYPE", "CAMPUS");
+                    Preferences.Set("LOGIN_TYPE", clsGlobal.gLoginTypeCampus);
 
                     objclsGlobal.SetUserData1Details(txtUserID.Text.ToUpper(), txtPassword.Text);
                     QR_ScannerPage page = new QR_ScannerPage();
                     await Navigation.PushModalAsync(page);
                     return;
                 }
-                else if (strtResultCampus == "000")
+                else if (strResultCampus == "000")
                 {
                     Preferences.Set("REMEMBER", true);
                     Preferences.Set("USER", txtUserID.Text);
                     await SecureStorage.SetAsync("PASS", txtPassword.Text);
-                    Preferences.Set("LOGIN_TYPE", "CAMPUS");
+                    Preferences.Set("LOGIN_TYPE", clsGlobal.gLoginTypeCampus);
 
                     objclsGlobal.SetUserData1Details(txtUserID.Text.ToUpper(), txtPassword.Text);
                     OnlineErpPage page = new OnlineErpPage(objclsGlobal.GetDirectLoginURL(clsGlobal.g_pOnlineLoginURL, txtUserID.Text, txtPassword.Text));
                     await Navigation.PushModalAsync(page);
                     return;
                 }
-                else if (strtResultCampus == "002")
+                else if (strResultCampus == "002")
                 {
                     await DisplayAlert("Login failed", "Client is not online User.", "OK");
                     return;

@@ -29,7 +29,7 @@ namespace solteno
             objclsGlobal = new solteno.Model.clsGlobal();
             DeviceDisplay.KeepScreenOn = true;
 
-            pUID = objclsGlobal.GetSingleIntValueByQuery("SELECT [UID] FROM [AppUserMaster] WHERE [cUserName]='" + (objclsGlobal.GetUserData1Details("UID") ?? "").Replace("'", "''") + "' and Is_Active=1", "My" + objclsGlobal.GetCurrentClientID().ToString());
+            pUID = objclsGlobal.GetSingleIntValueByQuery("SELECT [UID] FROM [AppUserMaster] WHERE [cUserName]='" + (objclsGlobal.GetUserData1Details(clsGlobal.pUserID) ?? "").Replace("'", "''") + "' and Is_Active=1", "My" + objclsGlobal.GetCurrentClientID().ToString());
 
             zxing.Options = new ZXing.Mobile.MobileBarcodeScanningOptions
             {
@@ -104,7 +104,7 @@ namespace solteno
                     string[] UserInfo = ExtractUserName(DecryptedValue);
                     if (UserInfo != null && UserInfo.Count() == 4)
                     {
-                        string UserType = IsUserStudent(DecryptedValue);
+                        string UserType = GetUserType(DecryptedValue);
                         if (UserType == "MYS")  //Student
                         {
                             if (Insert_UpdateStudentAttendance(UserInfo))
@@ -247,7 +247,7 @@ namespace solteno
             }
         }
 
-        public string IsUserStudent(string pUserName)
+        public string GetUserType(string pUserName)
         {
             string result = "";
             string[] UserArr = null;

@@ -62,41 +62,41 @@ namespace solteno.Model
         //GfnExtractUserName
         string[] ExtractUserName(string pUserName)
         {
-            string[] intArray = { "", "", "" };
+            string[] strArray = { "", "", "" };
             pUserName = pUserName.ToUpper();
             if ((pUserName.IndexOf("_") > 0) && (pUserName != ""))
             {
-                intArray = pUserName.Split('_');
-                if ((intArray.Length == 3) && (intArray[0].Contains("MYS")))
+                strArray = pUserName.Split('_');
+                if ((strArray.Length == 3) && (strArray[0].Contains("MYS")))
                 {
-                    intArray[0] = intArray[0].ToUpper();
-                    intArray[0] = intArray[0].Replace("MYS", "");
+                    strArray[0] = strArray[0].ToUpper();
+                    strArray[0] = strArray[0].Replace("MYS", "");
                 }
-                else if ((intArray.Length == 3) && (intArray[0].Contains("MYE")))
+                else if ((strArray.Length == 3) && (strArray[0].Contains("MYE")))
                 {
-                    intArray[0] = intArray[0].ToUpper();
-                    intArray[0] = intArray[0].Replace("MYE", "");
+                    strArray[0] = strArray[0].ToUpper();
+                    strArray[0] = strArray[0].Replace("MYE", "");
                 }
-                else if ((intArray.Length == 3) && (intArray[0].Contains("MYA")))
+                else if ((strArray.Length == 3) && (strArray[0].Contains("MYA")))
                 {
-                    intArray[0] = intArray[0].ToUpper();
-                    intArray[0] = intArray[0].Replace("MYA", "");
+                    strArray[0] = strArray[0].ToUpper();
+                    strArray[0] = strArray[0].Replace("MYA", "");
                 }
-                else if ((intArray.Length == 3) && (intArray[0].Contains("MY")))
+                else if ((strArray.Length == 3) && (strArray[0].Contains("MY")))
                 {
-                    intArray[0] = intArray[0].ToUpper();
-                    intArray[0] = intArray[0].Replace("MY", "");
+                    strArray[0] = strArray[0].ToUpper();
+                    strArray[0] = strArray[0].Replace("MY", "");
                 }
             }
-            return intArray;
+            return strArray;
         }
 
         //DirectLogin URL of the portal, with the keys the service encoded
         public string GetDirectLoginURL(string pURL, string pUserName, string pPassword)
         {
-            string pUserID = TripleDESEncode(pUserName.ToUpper() + "@VALIDKEY@", "YOUR_SECRET_KEY");
-            string pPWD = TripleDESEncode(pPassword.ToUpper() + "@VALIDKEY@", "YOUR_SECRET_KEY");
-            return pURL + "?key1=" + System.Web.HttpUtility.UrlEncode(pUserID) + "&key2=" + System.Web.HttpUtility.UrlEncode(pPWD);
+            string pKey1 = TripleDESEncode(pUserName.ToUpper() + "@VALIDKEY@", "YOUR_SECRET_KEY");
+            string pKey2 = TripleDESEncode(pPassword.ToUpper() + "@VALIDKEY@", "YOUR_SECRET_KEY");
+            return pURL + "?key1=" + System.Web.HttpUtility.UrlEncode(pKey1) + "&key2=" + System.Web.HttpUtility.UrlEncode(pKey2);
         }
 
         #region WebService Calls
